@@ -1,0 +1,427 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Fills the static Contance fields with one level's settings from the JSON text.
+/// </summary>
+public class ReadJson : MonoBehaviour
+{
+
+    private string jsonString;
+    public TextAsset level;
+    /// <summary>
+    /// numberlevel is a zero-based index into the "level" array, not a level id.
+    /// </summary>
+    public void ReadDataJson(string json, int numberlevel)
+    {
+        // Clears Contance first, because several lists below are only rebuilt when their section
+        // is not empty and would otherwise keep the previous level's data.
+        Contance.ResetData();
+        SimpleJSON.JSONNode data;
+        data = SimpleJSON.JSON.Parse(json);
+        SimpleJSON.JSONNode testing;
+        // Re-parses the "data" node from its text form, so everything below reads from this copy.
+        testing = SimpleJSON.JSONNode.Parse(data["data"].ToString());
+
+   
+        Contance.width = testing["level"][numberlevel]["width"].AsInt;
+        Contance.height = testing["level"][numberlevel]["height"].AsInt;
+        // mot so file chua title
+        Contance.TITLE = testing["level"][numberlevel]["title"].Value;
+        
+        // With an empty or missing spawn_table, LIST_SPAWNTABLE keeps whatever ResetData left in
+        // it.
+        if (testing["level"][numberlevel]["spawn_table"].Count > 0)
+        {
+            Contance.LIST_SPAWNTABLE = new List<P_SpawnTable>();
+            for (int i = 0; i < testing["level"][numberlevel]["spawn_table"].Count; i++)
+             {
+                P_SpawnTable P = new P_SpawnTable();
+                P.Type_SpawnTable = testing["level"][numberlevel]["spawn_table"][i]["type"].Value;
+                P.Value_SpawnTable = testing["level"][numberlevel]["spawn_table"][i]["percent"].AsFloat;
+                // Data is only set when the key exists, so rows without one keep 0.
+                foreach(string s in testing["level"][numberlevel]["spawn_table"][i].Keys)
+                {
+                    if(s=="data")
+                    {
+                        P.Data = testing["level"][numberlevel]["spawn_table"][i]["data"].AsInt;
+                    }
+                }
+                
+                    Contance.LIST_SPAWNTABLE.Add(P);
+             }
+        }
+        if(testing["level"][numberlevel]["forced_spawn_queue"].Count>0)
+        {
+            Contance.LIST_FORCEDSPAWNQUEUE = new List<P_ForcedSpawnQueue>();
+            for (int i = 0; i < testing["level"][numberlevel]["forced_spawn_queue"].Count; i++) 
+            {
+                P_ForcedSpawnQueue P = new P_ForcedSpawnQueue();
+                P.Type_ForcedSpawnQueue = testing["level"][numberlevel]["forced_spawn_queue"][i]["type"].Value;
+                P.Value_ForcedSpawnQueue = testing["level"][numberlevel]["forced_spawn_queue"][i]["color"].Value;
+                Contance.LIST_FORCEDSPAWNQUEUE.Add(P);
+            }
+        }
+       
+
+
+        if (testing["level"][numberlevel]["bossScripts"].Count > 0)
+        {
+            for (int i = 0; i < testing["level"][numberlevel]["bossScripts"].Count; i++)
+            {
+                // Each pass overwrites bossScripts, so only the last entry in the array survives.
+                Contance.bossScripts = new P_BossScripts(
+                testing["level"][numberlevel]["bossScripts"][i]["quantity"].AsInt,
+                testing["level"][numberlevel]["bossScripts"][i]["data"].AsInt,
+                testing["level"][numberlevel]["bossScripts"][i]["object_type"].Value,
+                testing["level"][numberlevel]["bossScripts"][i]["delay"].AsInt,
+                testing["level"][numberlevel]["bossScripts"][i]["type"].Value,
+                 testing["level"][numberlevel]["bossScripts"][i]["spawn_time"].AsInt,
+                testing["level"][numberlevel]["bossScripts"][i]["color"].Value);
+            }
+        }
+        // doc Object
+        SimpleJSON.JSONNode objectTest = testing["level"][numberlevel]["objects"];
+        Contance.LIST_OBJECT = new List<P_Object>();
+        // Object keys have the form "col_row", which ReadString splits into a column and a row.
+        foreach (string s in objectTest.Keys)
+        {
+            Index index = ReadString(s);
+
+            P_Object object_;
+            object_ = new P_Object();
+            object_.row_Object = index.row;
+            object_.col_Object = index.col;
+            object_.type_Object = testing["level"][numberlevel]["objects"][s]["type"].Value;
+            object_.data_Object = testing["level"][numberlevel]["objects"][s]["data"].AsInt;
+            object_.color_Object = testing["level"][numberlevel]["objects"][s]["color"].Value;
+            object_.modifierType_Object = testing["level"][numberlevel]["objects"][s]["modifierType"].Value;
+            Contance.LIST_OBJECT.Add(object_);
+            
+            
+        }
+        
+        // đọc điểm khi đạt sao
+        
+        for (int i = 0; i < testing["level"][numberlevel]["scores"].Count; i++)
+        {
+            // Writes into the existing SCORES array, so more than its length of scores throws and
+            // fewer leaves the old thresholds in the remaining slots.
+            Contance.SCORES[i] = testing["level"][numberlevel]["scores"][i].AsInt;
+        }
+        // handle json colors
+        if (testing["level"][numberlevel]["colors"].Count > 0)
+        {
+            SimpleJSON.JSONNode colorTest = testing["level"][numberlevel]["colors"];
+            Contance.LIST_COLOR = new List<P_Color>();
+            foreach (string s in colorTest.Keys)
+            {
+                P_Color P;
+                P = new P_Color();
+                // The colour name is the JSON key itself and the weight is the value stored under
+                // it.
+                P.color = s;
+              
+               
+                P.value = colorTest[s].AsFloat;
+                Contance.LIST_COLOR.Add(P);
+                
+            }
+        }
+        else
+        {
+            
+        }
+     
+        // Only the first limit entry is read; any others are ignored.
+        Contance.LIMIT = testing["level"][numberlevel]["limit"][0]["value"].AsInt;
+
+        //vật phải thu thập trong level
+        if (testing["level"][numberlevel]["goals"].Count > 0)
+        {
+            Contance.LIST_GOAL_OBJECT = new List<P_Goal_Object>();
+            for (int i = 0; i < testing["level"][numberlevel]["goals"].Count; i++)
+            {
+                
+                SimpleJSON.JSONNode testset = testing["level"][numberlevel]["goals"][i];
+                  P_Goal_Object P;
+                  P = new P_Goal_Object();
+                  // Only keys that are present are copied, so missing goal fields keep their
+                  // defaults.
+                  foreach(string s in testset.Keys)
+                  {
+                
+                      if(s.Equals("type"))
+                      {
+                          P.type_Goal_Object = testing["level"][numberlevel]["goals"][i]["type"].Value;
+                      }
+                      else if(s.Equals("object_type"))
+                      {
+                          P.object_type_Goal_Object = testing["level"][numberlevel]["goals"][i]["object_type"].Value;
+                      }
+                      else if (s.Equals("color"))
+                      {
+                          P.color_Goal_Object = testing["level"][numberlevel]["goals"][i]["color"].Value;
+                      }
+                      else if(s.Equals("value"))
+                      {
+                          P.value_Goal_Object = testing["level"][numberlevel]["goals"][i]["value"].AsInt;
+                      }
+                      
+                  }
+                  Contance.LIST_GOAL_OBJECT.Add(P);
+            }
+        }
+        
+        // bossMaxHealth
+         Contance.bossMaxHealth = testing["level"][numberlevel]["bossMaxHealth"].AsInt;
+         // mode 
+         Contance.MODE = testing["level"][numberlevel]["mode"].Value;
+        // episode
+
+        Contance.EPISODE = testing["level"][numberlevel]["episode"].AsInt;
+
+        // lay du lieu layer
+        // data (conveyor_belt)
+
+        Contance.LIST_CONVEYOR_BELT = new List<P_Conveyor_Belt>();
+        if(testing["level"][numberlevel]["data"].Count>0)
+        {
+            for(int i =0; i<testing["level"][numberlevel]["data"].Count;i++)
+            {
+            P_Conveyor_Belt P;
+            P = new P_Conveyor_Belt();
+            P.type_Conveyor_Belt = testing["level"][numberlevel]["data"][i]["type"].Value;
+            P.to_column = testing["level"][numberlevel]["data"][i]["to_column"].AsInt;
+            P.from_column = testing["level"][numberlevel]["data"][i]["from_column"].AsInt;
+            P.to_row = testing["level"][numberlevel]["data"][i]["to_row"].AsInt;
+            P.from_row = testing["level"][numberlevel]["data"][i]["from_row"].AsInt;
+            Contance.LIST_CONVEYOR_BELT.Add(P);
+            }
+        }
+
+        // Layer[2] (conveyor)
+        Contance.LIST_OBJECT_CONVEYOR = new List<P_Conveyor>();
+        if (testing["level"][numberlevel]["layers"]["2"].Count > 0)
+        {
+            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["2"];
+            foreach (string s in objectTest1.Keys)
+            {
+                Index index = ReadString(s);
+                P_Conveyor conveyor;
+                conveyor = new P_Conveyor();
+                conveyor.row_Conveyor = index.row;
+                conveyor.column_Conveyor = index.col;
+                conveyor.type_Conveyor = objectTest1[s]["type"].Value;
+                conveyor.data_Conveyor = objectTest1[s]["data"].Value;
+                Contance.LIST_OBJECT_CONVEYOR.Add(conveyor);
+            }
+        }
+
+        //Layer[19] (grid color)
+        Contance.LIST_OBJECT_GRID_COLOR = new List<P_Color_Grid>();
+        if (testing["level"][numberlevel]["layers"]["19"].Count > 0)
+        {
+            SimpleJSON.JSONNode colorGrid = testing["level"][numberlevel]["layers"]["19"];
+            foreach (string s in colorGrid.Keys)
+            {
+                Index index = ReadString(s);
+                P_Color_Grid colorGridTemporary;
+                colorGridTemporary = new P_Color_Grid();
+                colorGridTemporary.row_Color_Grid = index.row;
+                colorGridTemporary.column_Color_Grid = index.col;
+                colorGridTemporary.color_Color_Grid = colorGrid[s]["color"].Value;
+                Contance.LIST_OBJECT_GRID_COLOR.Add(colorGridTemporary);
+            }
+        }
+        //Layer[ice_cream_block] 4 độc popsicle
+        Contance.LIST_POPSICLE = new List<P_Popsicle>();
+        if (testing["level"][numberlevel]["layers"]["4"].Count > 0)
+        {
+            SimpleJSON.JSONNode popsicle = testing["level"][numberlevel]["layers"]["4"];
+            foreach (string s in popsicle.Keys)
+            {
+                Index index = ReadString(s);
+                P_Popsicle popsicleTemporary;
+                popsicleTemporary = new P_Popsicle();
+                popsicleTemporary.row_Popsicle = index.row;
+                popsicleTemporary.col_Popsicle = index.col;
+                popsicleTemporary.type_Popsicle = popsicle[s]["type"].Value;
+                popsicleTemporary.data_Popsicle = popsicle[s]["data"].Value;
+                Contance.LIST_POPSICLE.Add(popsicleTemporary);
+            }
+            // The count of popsicles to collect is set only when layer 4 has entries; otherwise it
+            // keeps whatever ResetData gave it.
+            Contance.popsiclesToCollect = Contance.LIST_POPSICLE.Count;
+        }
+        // Layer[8] ice
+        Contance.LIST_OBJECT_ICE = new List<P_Object>();
+        if (testing["level"][numberlevel]["layers"]["8"].Count > 0)
+        {
+            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["8"];
+            foreach (string s in objectTest1.Keys)
+            {
+                Index index = ReadString(s);
+                P_Object conveyor;
+                conveyor = new P_Object();
+                conveyor.row_Object = index.row;
+                conveyor.col_Object = index.col;
+                conveyor.type_Object = objectTest1[s]["type"].Value;
+                conveyor.data_Object = objectTest1[s]["data"].AsInt;
+                conveyor.color_Object = objectTest1[s]["color"].Value;
+                Contance.LIST_OBJECT_ICE.Add(conveyor);
+            }
+        }
+        // Layer[10] cracker
+        Contance.LIST_OBJECT_CRACKER = new List<P_Object>();
+        if (testing["level"][numberlevel]["layers"]["10"].Count > 0)
+        {
+            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["10"];
+            foreach (string s in objectTest1.Keys)
+            {
+                Index index = ReadString(s);
+                P_Object crackerX;
+                crackerX = new P_Object();
+                crackerX.row_Object = index.row;
+                crackerX.col_Object = index.col;
+                crackerX.type_Object = objectTest1[s]["type"].Value;
+                crackerX.data_Object = objectTest1[s]["data"].AsInt;
+                crackerX.color_Object = objectTest1[s]["color"].Value;
+                Contance.LIST_OBJECT_CRACKER.Add(crackerX);
+                // CRACK adds up the data of every cracker cell, for example three crackers with
+                // data 2 give 6 more, assuming ResetData brings it back to a starting value.
+                Contance.CRACK += crackerX.data_Object;
+            }
+        }
+        // Layer[12] Honey
+        Contance.LIST_OBJECT_HONEY = new List<P_Object>();
+        if (testing["level"][numberlevel]["layers"]["12"].Count > 0)
+        {
+            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["12"];
+            foreach (string s in objectTest1.Keys)
+            {
+                Index index = ReadString(s);
+                P_Object honeyX;
+                honeyX = new P_Object();
+                honeyX.row_Object = index.row;
+                honeyX.col_Object = index.col;
+                honeyX.type_Object = objectTest1[s]["type"].Value;
+                honeyX.data_Object = objectTest1[s]["data"].AsInt;
+                honeyX.color_Object = objectTest1[s]["color"].Value;
+                Contance.LIST_OBJECT_HONEY.Add(honeyX);
+            }
+        }
+        //Layer[16] (block)
+        if (testing["level"][numberlevel]["layers"]["16"].Count > 0)
+        {
+            SimpleJSON.JSONNode block = testing["level"][numberlevel]["layers"]["16"];
+            // Layer 16 stores only positions; no type or data is read.
+            Contance.LIST_INDEX_BLOCKER = new List<Index>();
+            foreach (string s in block.Keys)
+            {
+                Index index = ReadString(s);
+                Contance.LIST_INDEX_BLOCKER.Add(index);
+            }
+        }
+
+        // layer[18]
+        if (testing["level"][numberlevel]["layers"]["18"].Count > 0)
+        {
+            SimpleJSON.JSONNode blockSpawner = testing["level"][numberlevel]["layers"]["18"];
+            Contance.LIST_OBJECT_18 = new List<P_Object_18>();
+            Contance.LIST_PORTAL_INFO_18 = new List<P_Portal>();
+            foreach (string s in blockSpawner.Keys)
+            {
+                Index index = ReadString(s);
+                // Only the type "spawner" builds a spawner; every other type in layer 18 becomes a
+                // portal, whose data is read as an int.
+                if (blockSpawner[s]["type"].Value.Equals("spawner"))
+                {
+                    P_Object_18 spawner = new P_Object_18();
+                    spawner.type = blockSpawner[s]["type"].Value;
+                    spawner.row = index.row;
+                    spawner.column = index.col;
+                    if (blockSpawner[s]["data"]["name"].Value.Equals("empty"))
+                    {
+                    }
+                    else
+                    {
+                        if (blockSpawner[s]["data"]["forced_spawn_queue"].Count > 0)
+                        {
+                            spawner.listForcedSpawn = new List<P_ForcedSpawnQueue>();
+
+                            for (int i = 0; i < blockSpawner[s]["data"]["forced_spawn_queue"].Count; i++)
+                            {
+                                P_ForcedSpawnQueue forcedSpawn = new P_ForcedSpawnQueue();
+                                forcedSpawn.Type_ForcedSpawnQueue = blockSpawner[s]["data"]["forced_spawn_queue"][i]["type"].Value;
+                                forcedSpawn.Value_ForcedSpawnQueue = blockSpawner[s]["data"]["forced_spawn_queue"][i]["color"].Value;
+                                spawner.listForcedSpawn.Add(forcedSpawn);
+                            }
+                        }
+                        if (blockSpawner[s]["data"]["spawn_table"].Count > 0)
+                        {
+                            spawner.listSpawnTable = new List<P_SpawnTable>();
+                            for (int i = 0; i < blockSpawner[s]["data"]["spawn_table"].Count; i++)
+                            {
+                                P_SpawnTable spawnTable = new P_SpawnTable();
+                                spawnTable.Type_SpawnTable = blockSpawner[s]["data"]["spawn_table"][i]["type"].Value;
+                                spawnTable.Value_SpawnTable = blockSpawner[s]["data"]["spawn_table"][i]["percent"].AsFloat;
+                                foreach (string D in blockSpawner[s]["data"]["spawn_table"][i].Keys)
+                                {
+                                    if (D == "data")
+                                    {
+                                        spawnTable.Data = blockSpawner[s]["data"]["spawn_table"][i]["data"].AsInt;
+                                    }
+                                }
+                                spawner.listSpawnTable.Add(spawnTable);
+                            }
+                        }
+                        if (blockSpawner[s]["data"]["colors"].Count > 0)
+                        {
+                            SimpleJSON.JSONNode ListColorTest = blockSpawner[s]["data"]["colors"];
+                            spawner.listColor = new List<P_Color>();
+                            foreach (string D in ListColorTest.Keys)
+                            {
+                                P_Color P;
+                                P = new P_Color();
+                                P.color = D;
+                                P.value = ListColorTest[D].AsFloat;
+                                spawner.listColor.Add(P);
+                            }
+                        }
+                    }
+                    Contance.LIST_OBJECT_18.Add(spawner);
+                }
+                else
+                {
+                    P_Portal p = new P_Portal();
+                    p.row = index.row;
+                    p.colum = index.col;
+                    p.data = blockSpawner[s]["data"].AsInt;
+                    p.type = blockSpawner[s]["type"].Value;
+                    Contance.LIST_PORTAL_INFO_18.Add(p);
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Parses a "col_row" key, e.g. "3_5" gives column 3 and row 5; a key without "_" or without
+    /// digits throws.
+    /// </summary>
+    Index ReadString(string s)
+    {
+        Index temp;
+        temp = new Index();
+        // This loop runs its body only once for a non-null s; a null key returns row and column 0.
+        for (; s != null; s = null)
+        {
+            char[] delimiterChar = { '_' };
+            string[] words = s.Split(delimiterChar);
+            temp.col = System.Convert.ToInt32(words[0]);
+            temp.row = System.Convert.ToInt32(words[1]);
+        }
+        return temp;
+    }
+
+
+}
