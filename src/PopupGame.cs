@@ -105,11 +105,12 @@ public class PopupGame : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by iTween when the pause dialog finishes sliding in; it does not change
-    /// Time.timeScale, so the game keeps running under the pause dialog.
+    /// Called by iTween when the pause dialog finishes sliding in; it stops the game under the
+    /// pause dialog by setting Time.timeScale to 0.
     /// </summary>
     public void TimeScalePause()
     {
+        Time.timeScale = 0;
     }
 
     public void HandleNoMoreMove()

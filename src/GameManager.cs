@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the moves left in the level in play.
+/// </summary>
+public class GameManager
+{
+    static public int MOVE;
+}

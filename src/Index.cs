@@ -1,0 +1,8 @@
+/// <summary>
+/// A board cell read from a "col_row" key.
+/// </summary>
+public struct Index
+{
+    public int col;
+    public int row;
+}
