@@ -17,74 +17,74 @@ public class ReadJson : MonoBehaviour
         // Clears Contance first, because several lists below are only rebuilt when their section
         // is not empty and would otherwise keep the previous level's data.
         Contance.ResetData();
+        SimpleJSON.JSONNode root;
+        root = SimpleJSON.JSON.Parse(json);
         SimpleJSON.JSONNode data;
-        data = SimpleJSON.JSON.Parse(json);
-        SimpleJSON.JSONNode testing;
         // Re-parses the "data" node from its text form, so everything below reads from this copy.
-        testing = SimpleJSON.JSONNode.Parse(data["data"].ToString());
+        data = SimpleJSON.JSONNode.Parse(root["data"].ToString());
 
    
-        Contance.width = testing["level"][numberlevel]["width"].AsInt;
-        Contance.height = testing["level"][numberlevel]["height"].AsInt;
+        Contance.width = data["level"][numberlevel]["width"].AsInt;
+        Contance.height = data["level"][numberlevel]["height"].AsInt;
         // mot so file chua title
-        Contance.TITLE = testing["level"][numberlevel]["title"].Value;
+        Contance.TITLE = data["level"][numberlevel]["title"].Value;
         
         // With an empty or missing spawn_table, LIST_SPAWNTABLE keeps whatever ResetData left in
         // it.
-        if (testing["level"][numberlevel]["spawn_table"].Count > 0)
+        if (data["level"][numberlevel]["spawn_table"].Count > 0)
         {
             Contance.LIST_SPAWNTABLE = new List<P_SpawnTable>();
-            for (int i = 0; i < testing["level"][numberlevel]["spawn_table"].Count; i++)
+            for (int i = 0; i < data["level"][numberlevel]["spawn_table"].Count; i++)
              {
                 P_SpawnTable P = new P_SpawnTable();
-                P.Type_SpawnTable = testing["level"][numberlevel]["spawn_table"][i]["type"].Value;
-                P.Value_SpawnTable = testing["level"][numberlevel]["spawn_table"][i]["percent"].AsFloat;
+                P.Type_SpawnTable = data["level"][numberlevel]["spawn_table"][i]["type"].Value;
+                P.Value_SpawnTable = data["level"][numberlevel]["spawn_table"][i]["percent"].AsFloat;
                 // Data is only set when the key exists, so rows without one keep 0.
-                foreach(string s in testing["level"][numberlevel]["spawn_table"][i].Keys)
+                foreach(string s in data["level"][numberlevel]["spawn_table"][i].Keys)
                 {
                     if(s=="data")
                     {
-                        P.Data = testing["level"][numberlevel]["spawn_table"][i]["data"].AsInt;
+                        P.Data = data["level"][numberlevel]["spawn_table"][i]["data"].AsInt;
                     }
                 }
                 
                     Contance.LIST_SPAWNTABLE.Add(P);
              }
         }
-        if(testing["level"][numberlevel]["forced_spawn_queue"].Count>0)
+        if(data["level"][numberlevel]["forced_spawn_queue"].Count>0)
         {
             Contance.LIST_FORCEDSPAWNQUEUE = new List<P_ForcedSpawnQueue>();
-            for (int i = 0; i < testing["level"][numberlevel]["forced_spawn_queue"].Count; i++) 
+            for (int i = 0; i < data["level"][numberlevel]["forced_spawn_queue"].Count; i++) 
             {
                 P_ForcedSpawnQueue P = new P_ForcedSpawnQueue();
-                P.Type_ForcedSpawnQueue = testing["level"][numberlevel]["forced_spawn_queue"][i]["type"].Value;
-                P.Value_ForcedSpawnQueue = testing["level"][numberlevel]["forced_spawn_queue"][i]["color"].Value;
+                P.Type_ForcedSpawnQueue = data["level"][numberlevel]["forced_spawn_queue"][i]["type"].Value;
+                P.Value_ForcedSpawnQueue = data["level"][numberlevel]["forced_spawn_queue"][i]["color"].Value;
                 Contance.LIST_FORCEDSPAWNQUEUE.Add(P);
             }
         }
        
 
 
-        if (testing["level"][numberlevel]["bossScripts"].Count > 0)
+        if (data["level"][numberlevel]["bossScripts"].Count > 0)
         {
-            for (int i = 0; i < testing["level"][numberlevel]["bossScripts"].Count; i++)
+            for (int i = 0; i < data["level"][numberlevel]["bossScripts"].Count; i++)
             {
                 // Each pass overwrites bossScripts, so only the last entry in the array survives.
                 Contance.bossScripts = new P_BossScripts(
-                testing["level"][numberlevel]["bossScripts"][i]["quantity"].AsInt,
-                testing["level"][numberlevel]["bossScripts"][i]["data"].AsInt,
-                testing["level"][numberlevel]["bossScripts"][i]["object_type"].Value,
-                testing["level"][numberlevel]["bossScripts"][i]["delay"].AsInt,
-                testing["level"][numberlevel]["bossScripts"][i]["type"].Value,
-                 testing["level"][numberlevel]["bossScripts"][i]["spawn_time"].AsInt,
-                testing["level"][numberlevel]["bossScripts"][i]["color"].Value);
+                data["level"][numberlevel]["bossScripts"][i]["quantity"].AsInt,
+                data["level"][numberlevel]["bossScripts"][i]["data"].AsInt,
+                data["level"][numberlevel]["bossScripts"][i]["object_type"].Value,
+                data["level"][numberlevel]["bossScripts"][i]["delay"].AsInt,
+                data["level"][numberlevel]["bossScripts"][i]["type"].Value,
+                 data["level"][numberlevel]["bossScripts"][i]["spawn_time"].AsInt,
+                data["level"][numberlevel]["bossScripts"][i]["color"].Value);
             }
         }
         // doc Object
-        SimpleJSON.JSONNode objectTest = testing["level"][numberlevel]["objects"];
+        SimpleJSON.JSONNode objects = data["level"][numberlevel]["objects"];
         Contance.LIST_OBJECT = new List<P_Object>();
         // Object keys have the form "col_row", which ReadString splits into a column and a row.
-        foreach (string s in objectTest.Keys)
+        foreach (string s in objects.Keys)
         {
             Index index = ReadString(s);
 
@@ -92,10 +92,10 @@ public class ReadJson : MonoBehaviour
             object_ = new P_Object();
             object_.row_Object = index.row;
             object_.col_Object = index.col;
-            object_.type_Object = testing["level"][numberlevel]["objects"][s]["type"].Value;
-            object_.data_Object = testing["level"][numberlevel]["objects"][s]["data"].AsInt;
-            object_.color_Object = testing["level"][numberlevel]["objects"][s]["color"].Value;
-            object_.modifierType_Object = testing["level"][numberlevel]["objects"][s]["modifierType"].Value;
+            object_.type_Object = data["level"][numberlevel]["objects"][s]["type"].Value;
+            object_.data_Object = data["level"][numberlevel]["objects"][s]["data"].AsInt;
+            object_.color_Object = data["level"][numberlevel]["objects"][s]["color"].Value;
+            object_.modifierType_Object = data["level"][numberlevel]["objects"][s]["modifierType"].Value;
             Contance.LIST_OBJECT.Add(object_);
             
             
@@ -103,18 +103,18 @@ public class ReadJson : MonoBehaviour
         
         // đọc điểm khi đạt sao
         
-        for (int i = 0; i < testing["level"][numberlevel]["scores"].Count; i++)
+        for (int i = 0; i < data["level"][numberlevel]["scores"].Count; i++)
         {
             // Writes into the existing SCORES array, so more than its length of scores throws and
             // fewer leaves the old thresholds in the remaining slots.
-            Contance.SCORES[i] = testing["level"][numberlevel]["scores"][i].AsInt;
+            Contance.SCORES[i] = data["level"][numberlevel]["scores"][i].AsInt;
         }
         // handle json colors
-        if (testing["level"][numberlevel]["colors"].Count > 0)
+        if (data["level"][numberlevel]["colors"].Count > 0)
         {
-            SimpleJSON.JSONNode colorTest = testing["level"][numberlevel]["colors"];
+            SimpleJSON.JSONNode colors = data["level"][numberlevel]["colors"];
             Contance.LIST_COLOR = new List<P_Color>();
-            foreach (string s in colorTest.Keys)
+            foreach (string s in colors.Keys)
             {
                 P_Color P;
                 P = new P_Color();
@@ -123,7 +123,7 @@ public class ReadJson : MonoBehaviour
                 P.color = s;
               
                
-                P.value = colorTest[s].AsFloat;
+                P.value = colors[s].AsFloat;
                 Contance.LIST_COLOR.Add(P);
                 
             }
@@ -134,38 +134,38 @@ public class ReadJson : MonoBehaviour
         }
      
         // Only the first limit entry is read; any others are ignored.
-        Contance.LIMIT = testing["level"][numberlevel]["limit"][0]["value"].AsInt;
+        Contance.LIMIT = data["level"][numberlevel]["limit"][0]["value"].AsInt;
 
         //vật phải thu thập trong level
-        if (testing["level"][numberlevel]["goals"].Count > 0)
+        if (data["level"][numberlevel]["goals"].Count > 0)
         {
             Contance.LIST_GOAL_OBJECT = new List<P_Goal_Object>();
-            for (int i = 0; i < testing["level"][numberlevel]["goals"].Count; i++)
+            for (int i = 0; i < data["level"][numberlevel]["goals"].Count; i++)
             {
                 
-                SimpleJSON.JSONNode testset = testing["level"][numberlevel]["goals"][i];
+                SimpleJSON.JSONNode goal = data["level"][numberlevel]["goals"][i];
                   P_Goal_Object P;
                   P = new P_Goal_Object();
                   // Only keys that are present are copied, so missing goal fields keep their
                   // defaults.
-                  foreach(string s in testset.Keys)
+                  foreach(string s in goal.Keys)
                   {
                 
                       if(s.Equals("type"))
                       {
-                          P.type_Goal_Object = testing["level"][numberlevel]["goals"][i]["type"].Value;
+                          P.type_Goal_Object = data["level"][numberlevel]["goals"][i]["type"].Value;
                       }
                       else if(s.Equals("object_type"))
                       {
-                          P.object_type_Goal_Object = testing["level"][numberlevel]["goals"][i]["object_type"].Value;
+                          P.object_type_Goal_Object = data["level"][numberlevel]["goals"][i]["object_type"].Value;
                       }
                       else if (s.Equals("color"))
                       {
-                          P.color_Goal_Object = testing["level"][numberlevel]["goals"][i]["color"].Value;
+                          P.color_Goal_Object = data["level"][numberlevel]["goals"][i]["color"].Value;
                       }
                       else if(s.Equals("value"))
                       {
-                          P.value_Goal_Object = testing["level"][numberlevel]["goals"][i]["value"].AsInt;
+                          P.value_Goal_Object = data["level"][numberlevel]["goals"][i]["value"].AsInt;
                       }
                       
                   }
@@ -174,55 +174,55 @@ public class ReadJson : MonoBehaviour
         }
         
         // bossMaxHealth
-         Contance.bossMaxHealth = testing["level"][numberlevel]["bossMaxHealth"].AsInt;
+         Contance.bossMaxHealth = data["level"][numberlevel]["bossMaxHealth"].AsInt;
          // mode 
-         Contance.MODE = testing["level"][numberlevel]["mode"].Value;
+         Contance.MODE = data["level"][numberlevel]["mode"].Value;
         // episode
 
-        Contance.EPISODE = testing["level"][numberlevel]["episode"].AsInt;
+        Contance.EPISODE = data["level"][numberlevel]["episode"].AsInt;
 
         // lay du lieu layer
         // data (conveyor_belt)
 
         Contance.LIST_CONVEYOR_BELT = new List<P_Conveyor_Belt>();
-        if(testing["level"][numberlevel]["data"].Count>0)
+        if(data["level"][numberlevel]["data"].Count>0)
         {
-            for(int i =0; i<testing["level"][numberlevel]["data"].Count;i++)
+            for(int i =0; i<data["level"][numberlevel]["data"].Count;i++)
             {
             P_Conveyor_Belt P;
             P = new P_Conveyor_Belt();
-            P.type_Conveyor_Belt = testing["level"][numberlevel]["data"][i]["type"].Value;
-            P.to_column = testing["level"][numberlevel]["data"][i]["to_column"].AsInt;
-            P.from_column = testing["level"][numberlevel]["data"][i]["from_column"].AsInt;
-            P.to_row = testing["level"][numberlevel]["data"][i]["to_row"].AsInt;
-            P.from_row = testing["level"][numberlevel]["data"][i]["from_row"].AsInt;
+            P.type_Conveyor_Belt = data["level"][numberlevel]["data"][i]["type"].Value;
+            P.to_column = data["level"][numberlevel]["data"][i]["to_column"].AsInt;
+            P.from_column = data["level"][numberlevel]["data"][i]["from_column"].AsInt;
+            P.to_row = data["level"][numberlevel]["data"][i]["to_row"].AsInt;
+            P.from_row = data["level"][numberlevel]["data"][i]["from_row"].AsInt;
             Contance.LIST_CONVEYOR_BELT.Add(P);
             }
         }
 
         // Layer[2] (conveyor)
         Contance.LIST_OBJECT_CONVEYOR = new List<P_Conveyor>();
-        if (testing["level"][numberlevel]["layers"]["2"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["2"].Count > 0)
         {
-            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["2"];
-            foreach (string s in objectTest1.Keys)
+            SimpleJSON.JSONNode layer = data["level"][numberlevel]["layers"]["2"];
+            foreach (string s in layer.Keys)
             {
                 Index index = ReadString(s);
                 P_Conveyor conveyor;
                 conveyor = new P_Conveyor();
                 conveyor.row_Conveyor = index.row;
                 conveyor.column_Conveyor = index.col;
-                conveyor.type_Conveyor = objectTest1[s]["type"].Value;
-                conveyor.data_Conveyor = objectTest1[s]["data"].Value;
+                conveyor.type_Conveyor = layer[s]["type"].Value;
+                conveyor.data_Conveyor = layer[s]["data"].Value;
                 Contance.LIST_OBJECT_CONVEYOR.Add(conveyor);
             }
         }
 
         //Layer[19] (grid color)
         Contance.LIST_OBJECT_GRID_COLOR = new List<P_Color_Grid>();
-        if (testing["level"][numberlevel]["layers"]["19"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["19"].Count > 0)
         {
-            SimpleJSON.JSONNode colorGrid = testing["level"][numberlevel]["layers"]["19"];
+            SimpleJSON.JSONNode colorGrid = data["level"][numberlevel]["layers"]["19"];
             foreach (string s in colorGrid.Keys)
             {
                 Index index = ReadString(s);
@@ -236,9 +236,9 @@ public class ReadJson : MonoBehaviour
         }
         //Layer[ice_cream_block] 4 độc popsicle
         Contance.LIST_POPSICLE = new List<P_Popsicle>();
-        if (testing["level"][numberlevel]["layers"]["4"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["4"].Count > 0)
         {
-            SimpleJSON.JSONNode popsicle = testing["level"][numberlevel]["layers"]["4"];
+            SimpleJSON.JSONNode popsicle = data["level"][numberlevel]["layers"]["4"];
             foreach (string s in popsicle.Keys)
             {
                 Index index = ReadString(s);
@@ -256,37 +256,37 @@ public class ReadJson : MonoBehaviour
         }
         // Layer[8] ice
         Contance.LIST_OBJECT_ICE = new List<P_Object>();
-        if (testing["level"][numberlevel]["layers"]["8"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["8"].Count > 0)
         {
-            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["8"];
-            foreach (string s in objectTest1.Keys)
+            SimpleJSON.JSONNode layer = data["level"][numberlevel]["layers"]["8"];
+            foreach (string s in layer.Keys)
             {
                 Index index = ReadString(s);
-                P_Object conveyor;
-                conveyor = new P_Object();
-                conveyor.row_Object = index.row;
-                conveyor.col_Object = index.col;
-                conveyor.type_Object = objectTest1[s]["type"].Value;
-                conveyor.data_Object = objectTest1[s]["data"].AsInt;
-                conveyor.color_Object = objectTest1[s]["color"].Value;
-                Contance.LIST_OBJECT_ICE.Add(conveyor);
+                P_Object ice;
+                ice = new P_Object();
+                ice.row_Object = index.row;
+                ice.col_Object = index.col;
+                ice.type_Object = layer[s]["type"].Value;
+                ice.data_Object = layer[s]["data"].AsInt;
+                ice.color_Object = layer[s]["color"].Value;
+                Contance.LIST_OBJECT_ICE.Add(ice);
             }
         }
         // Layer[10] cracker
         Contance.LIST_OBJECT_CRACKER = new List<P_Object>();
-        if (testing["level"][numberlevel]["layers"]["10"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["10"].Count > 0)
         {
-            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["10"];
-            foreach (string s in objectTest1.Keys)
+            SimpleJSON.JSONNode layer = data["level"][numberlevel]["layers"]["10"];
+            foreach (string s in layer.Keys)
             {
                 Index index = ReadString(s);
                 P_Object crackerX;
                 crackerX = new P_Object();
                 crackerX.row_Object = index.row;
                 crackerX.col_Object = index.col;
-                crackerX.type_Object = objectTest1[s]["type"].Value;
-                crackerX.data_Object = objectTest1[s]["data"].AsInt;
-                crackerX.color_Object = objectTest1[s]["color"].Value;
+                crackerX.type_Object = layer[s]["type"].Value;
+                crackerX.data_Object = layer[s]["data"].AsInt;
+                crackerX.color_Object = layer[s]["color"].Value;
                 Contance.LIST_OBJECT_CRACKER.Add(crackerX);
                 // CRACK adds up the data of every cracker cell, for example three crackers with
                 // data 2 give 6 more, assuming ResetData brings it back to a starting value.
@@ -295,26 +295,26 @@ public class ReadJson : MonoBehaviour
         }
         // Layer[12] Honey
         Contance.LIST_OBJECT_HONEY = new List<P_Object>();
-        if (testing["level"][numberlevel]["layers"]["12"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["12"].Count > 0)
         {
-            SimpleJSON.JSONNode objectTest1 = testing["level"][numberlevel]["layers"]["12"];
-            foreach (string s in objectTest1.Keys)
+            SimpleJSON.JSONNode layer = data["level"][numberlevel]["layers"]["12"];
+            foreach (string s in layer.Keys)
             {
                 Index index = ReadString(s);
                 P_Object honeyX;
                 honeyX = new P_Object();
                 honeyX.row_Object = index.row;
                 honeyX.col_Object = index.col;
-                honeyX.type_Object = objectTest1[s]["type"].Value;
-                honeyX.data_Object = objectTest1[s]["data"].AsInt;
-                honeyX.color_Object = objectTest1[s]["color"].Value;
+                honeyX.type_Object = layer[s]["type"].Value;
+                honeyX.data_Object = layer[s]["data"].AsInt;
+                honeyX.color_Object = layer[s]["color"].Value;
                 Contance.LIST_OBJECT_HONEY.Add(honeyX);
             }
         }
         //Layer[16] (block)
-        if (testing["level"][numberlevel]["layers"]["16"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["16"].Count > 0)
         {
-            SimpleJSON.JSONNode block = testing["level"][numberlevel]["layers"]["16"];
+            SimpleJSON.JSONNode block = data["level"][numberlevel]["layers"]["16"];
             // Layer 16 stores only positions; no type or data is read.
             Contance.LIST_INDEX_BLOCKER = new List<Index>();
             foreach (string s in block.Keys)
@@ -325,9 +325,9 @@ public class ReadJson : MonoBehaviour
         }
 
         // layer[18]
-        if (testing["level"][numberlevel]["layers"]["18"].Count > 0)
+        if (data["level"][numberlevel]["layers"]["18"].Count > 0)
         {
-            SimpleJSON.JSONNode blockSpawner = testing["level"][numberlevel]["layers"]["18"];
+            SimpleJSON.JSONNode blockSpawner = data["level"][numberlevel]["layers"]["18"];
             Contance.LIST_OBJECT_18 = new List<P_Object_18>();
             Contance.LIST_PORTAL_INFO_18 = new List<P_Portal>();
             foreach (string s in blockSpawner.Keys)
@@ -378,14 +378,14 @@ public class ReadJson : MonoBehaviour
                         }
                         if (blockSpawner[s]["data"]["colors"].Count > 0)
                         {
-                            SimpleJSON.JSONNode ListColorTest = blockSpawner[s]["data"]["colors"];
+                            SimpleJSON.JSONNode colors = blockSpawner[s]["data"]["colors"];
                             spawner.listColor = new List<P_Color>();
-                            foreach (string D in ListColorTest.Keys)
+                            foreach (string D in colors.Keys)
                             {
                                 P_Color P;
                                 P = new P_Color();
                                 P.color = D;
-                                P.value = ListColorTest[D].AsFloat;
+                                P.value = colors[D].AsFloat;
                                 spawner.listColor.Add(P);
                             }
                         }
