@@ -4,7 +4,7 @@
 public class P_Portal
 {
     public int row;
-    public int colum;
+    public int column;
     public int data;
     public string type;
 }

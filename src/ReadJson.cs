@@ -396,7 +396,7 @@ public class ReadJson : MonoBehaviour
                 {
                     P_Portal p = new P_Portal();
                     p.row = index.row;
-                    p.colum = index.col;
+                    p.column = index.col;
                     p.data = blockSpawner[s]["data"].AsInt;
                     p.type = blockSpawner[s]["type"].Value;
                     Contance.LIST_PORTAL_INFO_18.Add(p);

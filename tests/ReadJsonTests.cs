@@ -86,7 +86,7 @@ public class ReadJsonTests
         Assert.Null(empty.listSpawnTable);
         Assert.Null(empty.listForcedSpawn);
         P_Portal portal = Assert.Single(Contance.LIST_PORTAL_INFO_18);
-        Assert.Equal((2, 0, "portal_in", 7), (portal.colum, portal.row, portal.type, portal.data));
+        Assert.Equal((2, 0, "portal_in", 7), (portal.column, portal.row, portal.type, portal.data));
     }
 
     [Fact]
