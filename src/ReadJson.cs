@@ -128,10 +128,6 @@ public class ReadJson : MonoBehaviour
                 
             }
         }
-        else
-        {
-            
-        }
      
         // Only the first limit entry is read; any others are ignored.
         Contance.LIMIT = data["level"][numberlevel]["limit"][0]["value"].AsInt;
@@ -341,10 +337,7 @@ public class ReadJson : MonoBehaviour
                     spawner.type = blockSpawner[s]["type"].Value;
                     spawner.row = index.row;
                     spawner.column = index.col;
-                    if (blockSpawner[s]["data"]["name"].Value.Equals("empty"))
-                    {
-                    }
-                    else
+                    if (!blockSpawner[s]["data"]["name"].Value.Equals("empty"))
                     {
                         if (blockSpawner[s]["data"]["forced_spawn_queue"].Count > 0)
                         {
@@ -412,8 +405,8 @@ public class ReadJson : MonoBehaviour
     {
         Index temp;
         temp = new Index();
-        // This loop runs its body only once for a non-null s; a null key returns row and column 0.
-        for (; s != null; s = null)
+        // A null key returns row and column 0.
+        if (s != null)
         {
             char[] delimiterChar = { '_' };
             string[] words = s.Split(delimiterChar);
